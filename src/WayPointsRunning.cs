@@ -12,12 +12,12 @@ public class WayPointsRunning : MonoBehaviour {
     public AnimationClip runAnimation;
     public AnimationClip walkAnimation;
     public bool doPatrol = true;
-    WayPoints ways;
+    WayPointsRunning ways;
     public GameObject cam;
     // Use this for initialization
     void Start ()
     {
-        ways = GetComponent<WayPoints>();
+        ways = GetComponent<WayPointsRunning>();
         Time.timeScale=1;
         cam.SetActive(false);
     }
