@@ -423,23 +423,23 @@ public class GamePlayDesert : MonoBehaviour {
 		while (time > 0) {
 			
 			time--;
-			if(time%60==0){
+			if(time%60==59){
 				minute--;
 			}
 			
-			 if (time > 60) {
+			 if (time >= 60) {
 				if((time-time/60*60)>9){
-					timer.text = "0" + minute+":"+(time - ((time / 60) * 60)).ToString();
+					timer.text = minute.ToString("00") +":"+(time - ((time / 60) * 60)).ToString();
 				}
 				else{
-					timer.text = "0" + minute+":0"+(time - ((time / 60) * 60)).ToString();
+					timer.text = minute.ToString("00") +":0"+(time - ((time / 60) * 60)).ToString();
 				}
 			} else {
 				if((time)>9){
-					timer.text = "0" + minute+":"+time.ToString();
+					timer.text = minute.ToString("00") +":"+time.ToString();
 				}
 				else{
-					timer.text = "0" + minute+":0"+time.ToString();
+					timer.text = minute.ToString("00") +":0"+time.ToString();
 				}
 			}yield return new WaitForSeconds (1);
 

@@ -613,9 +613,9 @@ public class GamePlayGreen : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counts down once per second and writes mm:ss. The minute drops each time the remaining
-	/// seconds reach a multiple of 60. From 126 the first tick shows "02:05". The minute gets a
-	/// literal leading "0", so it assumes fewer than 10 minutes, and 666 s starts at "11".
+	/// Counts down once per second and writes the time left as mm:ss. The minute drops each time
+	/// the remaining seconds fall below a multiple of 60. From 126 the first tick shows "02:05",
+	/// and from 666 it shows "11:05".
 	/// </summary>
 	public IEnumerator LevelTimeDisplay(int time)
 	{
@@ -623,26 +623,26 @@ public class GamePlayGreen : MonoBehaviour {
 		while (time > 0) 
 		{
 			time--;
-			if (time % 60 == 0) {
+			if (time % 60 == 59) {
 				minute--;
 			}
-			if (time > 60) {
+			if (time >= 60) {
 				if (time - ((time/60) * 60) > 9) {
-					timer.text = "0" + minute + ":" + (time - ((time/60) * 60)).ToString ();
+					timer.text = minute.ToString ("00") + ":" + (time - ((time/60) * 60)).ToString ();
 				}
 				else
 				{
-					timer.text = "0" + minute + ":0" + (time - ((time/60) * 60)).ToString ();
+					timer.text = minute.ToString ("00") + ":0" + (time - ((time/60) * 60)).ToString ();
 				}
 			} 
 			else 
 			{
 				if (time > 9) {
-					timer.text = "0" + minute + ":" + (time).ToString ();
+					timer.text = minute.ToString ("00") + ":" + (time).ToString ();
 				}
 				else
 				{
-					timer.text = "0" + minute + ":0" + (time).ToString ();
+					timer.text = minute.ToString ("00") + ":0" + (time).ToString ();
 				}
 			}
 			yield return new WaitForSeconds (1f);

@@ -434,7 +434,7 @@ public class GamePlaySnow : MonoBehaviour
     {
         if (Menu.soundCheck)
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
-		Application.LoadLevel("Scenes");
+		Application.LoadLevel("SceneSelection");
     }
     //for back level level menu
     public void home()
@@ -470,22 +470,22 @@ public class GamePlaySnow : MonoBehaviour
         while (time > 0)
         {
 			time--;
-			if (time % 60 == 0) {
+			if (time % 60 == 59) {
 				minute--;
 			}
-			if (time > 60) {
+			if (time >= 60) {
                 if (time - (time / 60) * 60 > 9)
                 {
-                    timer.text = "0" + minute + ":" + (time - (time / 60) * 60).ToString();
+                    timer.text = minute.ToString("00") + ":" + (time - (time / 60) * 60).ToString();
                 }
                 else {
-                    timer.text = "0" + minute + ":0" + (time - (time / 60) * 60).ToString();
+                    timer.text = minute.ToString("00") + ":0" + (time - (time / 60) * 60).ToString();
                 }
 			} else {
 				if (time > 9) {
-					timer.text = "0" + minute + ":" + time.ToString ();
+					timer.text = minute.ToString ("00") + ":" + time.ToString ();
 				} else {
-					timer.text = "0" + minute + ":0" + time.ToString ();
+					timer.text = minute.ToString ("00") + ":0" + time.ToString ();
 				}
 			}
             // One tick per game second. With timeLeft = 121 the loop runs 121 times, roughly two
