@@ -303,7 +303,7 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            Engine.quitRequested = true;
+            Engine.QuitRequested = true;
         }
 
         public static void OpenURL(string url)
@@ -352,13 +352,13 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>
+    /// Nothing is drawn here, so playing a clip only says that it plays.
+    /// </summary>
     public class Animation : Behaviour
     {
-        public string playing;
-
         public bool Play(string animation)
         {
-            playing = animation;
             return true;
         }
     }
@@ -389,17 +389,11 @@ namespace UnityEngine
         static readonly HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
         internal static int pendingLevel = -1;
         internal static int frameCount;
-        internal static bool quitRequested;
+        public static bool QuitRequested;
 
         public static IEnumerable<GameObject> Objects
         {
             get { return objects; }
-        }
-
-        public static bool QuitRequested
-        {
-            get { return quitRequested; }
-            set { quitRequested = value; }
         }
 
         /// <summary>
