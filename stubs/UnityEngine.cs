@@ -146,11 +146,6 @@ namespace UnityEngine
             get { return (Transform)components[0]; }
         }
 
-        public bool activeSelf
-        {
-            get { return active; }
-        }
-
         public bool activeInHierarchy
         {
             get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -197,7 +192,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool awoken, started;
+        internal bool started;
 
         public Coroutine StartCoroutine(string methodName)
         {
@@ -408,10 +403,7 @@ namespace UnityEngine
             Application.loadedLevel = index;
             BuildScene(BuildOrder[index]);
             foreach (MonoBehaviour script in Scripts())
-            {
-                script.awoken = true;
                 script.Call("Awake");
-            }
         }
 
         /// <summary>
@@ -424,11 +416,6 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             foreach (MonoBehaviour script in Scripts())
             {
-                if (!script.awoken)
-                {
-                    script.awoken = true;
-                    script.Call("Awake");
-                }
                 if (script.enabled && !script.started)
                 {
                     script.started = true;
