@@ -69,13 +69,16 @@ public static class Program
     }
 
     /// <summary>
-    /// A tap on a button of the loaded scene: calls that public method of the scene's script.
+    /// A tap on a button of the loaded scene: calls that public method of the scene's script, unless
+    /// the stage's lock (an active object named as its number) lies over it.
     /// </summary>
     static void Tap(string button)
     {
         MethodInfo handler = Scenes.Script.GetType().GetMethod(button, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
         if (handler == null)
             Console.WriteLine("no button " + button + " here");
+        else if (button.StartsWith("Level") && Engine.Objects.Any(o => o.activeInHierarchy && o.name == button.Substring(5)))
+            Console.WriteLine(button + " is locked");
         else
             handler.Invoke(Scenes.Script, null);
     }

@@ -19,6 +19,7 @@ public class PickerTests : Play
     [Fact]
     public void LevelShowsInfoAndOkOpensThatStageAfterTwoSeconds()
     {
+        Won("Desert", 2);
         Open("LevelSelectionDesert");
         Run("Level3");
         Assert.True(Shown("info"));
@@ -38,6 +39,10 @@ public class PickerTests : Play
     [InlineData("Green")]
     public void WinningAStageUnlocksTheNextInThatMapOnly(string map)
     {
+        Open("LevelSelection" + map);
+        Run("Level2");
+        Assert.False(Shown("info"));
+        Assert.Contains("Level2 is locked", output.ToString());
         Stage(map, 1);
         Run("kill", "kill");
         foreach (string picker in new[] { "Snow", "Desert", "Green" })
@@ -45,6 +50,8 @@ public class PickerTests : Play
             Open("LevelSelection" + picker);
             Assert.Equal(picker != map, Shown("2"));
             Assert.True(Shown("3"));
+            Run("Level2");
+            Assert.Equal(picker == map, Shown("info"));
         }
     }
 }

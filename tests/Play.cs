@@ -38,8 +38,18 @@ public abstract class Play
         Run("wait 0");
     }
 
+    /// <summary>
+    /// Saves the key that winning this stage of the map writes, as the map's gameplay script does.
+    /// </summary>
+    protected static void Won(string map, int stage)
+    {
+        PlayerPrefs.SetInt("lv" + ((map == "Snow" ? 20 : map == "Green" ? 10 : 0) + stage), 1);
+    }
+
     protected static void Stage(string map, int stage)
     {
+        if (stage > 1)
+            Won(map, stage - 1);
         Open("LevelSelection" + map);
         Run("Level" + stage, "Ok", "wait 2");
     }
