@@ -441,11 +441,13 @@ public class GamePlayGreen : MonoBehaviour {
 				ad=false;
 			}
 		}
-		// This holds on every frame after the last enemy goes. goldCheck keeps the coin award to
-		// one payment, while the unlock write simply repeats.
+		// This holds on every frame after the last enemy goes. goldCheck keeps the thanks panel
+		// to one showing and the coin award to one payment, while the unlock write simply repeats.
 		if (enemy.Length <= 0 && healthBar.fillAmount > 0 && TimeOver == false) {
 			rescued = true;
-			StartCoroutine("Thanks");
+			if (goldCheck == false) {
+				StartCoroutine("Thanks");
+			}
 			
 			print("Rescued");
 			

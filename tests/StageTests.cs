@@ -86,8 +86,11 @@ public class StageTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("lv11"));
         Run("wait 3");
         Assert.False(Shown("completePanel"));
+        Assert.False(Shown("thanksPanel"));
         Run("wait 3");
         Assert.True(Shown("completePanel"));
+        Run("wait 1");
+        Assert.False(Shown("thanksPanel"));
         Assert.Equal("500", Text("LevelScore"));
         Assert.Equal(500, PlayerPrefs.GetInt("TotalCoin"));
     }
