@@ -445,14 +445,12 @@ public class GamePlayGreen : MonoBehaviour {
 		// to one showing and the coin award to one payment, while the unlock write simply repeats.
 		if (enemy.Length <= 0 && healthBar.fillAmount > 0 && TimeOver == false) {
 			rescued = true;
-			if (goldCheck == false) {
-				StartCoroutine("Thanks");
-			}
 			
 			print("Rescued");
 			
 			
 			if (goldCheck == false) {
+				StartCoroutine("Thanks");
 				
 				// The reward depends on remaining health: at 0.5 or above it is 500, otherwise
 				// 300. For example, a saved 1200 becomes 1700 with health at 0.6.
