@@ -76,82 +76,82 @@ public class GamePlayDesert : MonoBehaviour {
 		
 		if (LevelSelectionDesert.levelNo == 1) {
 			playerTag.transform.position = new Vector3(-35.79f, -21.946f,69.49f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv1.SetActive(true);
 			totalenemy=2;
 			TimeLeft =121;
 		}else if (LevelSelectionDesert.levelNo == 2) {
 			playerTag.transform.position = new Vector3(-53.393f,-21.943f,-8.29f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv2.SetActive(true);
 			totalenemy=4;
 			TimeLeft=181;
 			
 		}  else if (LevelSelectionDesert.levelNo == 3) {
 			playerTag.transform.position = new Vector3(-128.665f, -21.99f,26.8f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv3.SetActive(true);
 			totalenemy=6;
 			TimeLeft=241;
 		}  else if (LevelSelectionDesert.levelNo == 4) {
 			playerTag.transform.position = new Vector3(-89.56f, -2.67f, 17.45f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 0;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 0;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv4.SetActive(true);
 			totalenemy=8;
 			TimeLeft=301;
 		}else if (LevelSelectionDesert.levelNo == 5) {
 			playerTag.transform.position = new Vector3(-85.81772f, -21.97f, 47.88f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 0;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 0;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv5.SetActive(true);
 			totalenemy=9;
 			TimeLeft=361;
 		}else if (LevelSelectionDesert.levelNo == 6) {
 			playerTag.transform.position = new Vector3(-72.88f, -21.93f, 83.15941f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 90;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 90;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv6.SetActive(true);
 			totalenemy=10;
 			TimeLeft=421;
 		}else if (LevelSelectionDesert.levelNo == 7) {
 			playerTag.transform.position = new Vector3(-62.11f, -2.66f, 42.18f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv7.SetActive(true);
 			totalenemy=10;
 			TimeLeft=481;
 		}else if (LevelSelectionDesert.levelNo == 8) {
 			playerTag.transform.position = new Vector3(-112.87f, -21.955f,-10.37f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 90;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 90;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv8.SetActive(true);
 			totalenemy=10;
 			TimeLeft=541;
 		}else if (LevelSelectionDesert.levelNo == 9) {
 			playerTag.transform.position = new Vector3(-31.13f, -21.96f,66.74802f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv9.SetActive(true);
 			totalenemy=11;
 			TimeLeft=601;
 		}else if (LevelSelectionDesert.levelNo == 10) {
 			playerTag.transform.position = new Vector3(-94.74f, -2.67f, 47.82f);
-			Vector3 isoEulerAngles = transform.rotation.eulerAngles;
-			isoEulerAngles.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler(isoEulerAngles);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler(eulRot);
 			lv10.SetActive(true);
 			totalenemy=12;
 			TimeLeft=661;

@@ -88,9 +88,9 @@ public class GamePlaySnow : MonoBehaviour
 			playerTag.transform.position = new Vector3 (83.8f, 30.87f, 201.53f);
 			// The player's rotation is built from this object's Euler angles with only the yaw
 			// replaced, so this object's pitch and roll carry over to the player.
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv1.SetActive (true);
 			// totalenemy is used only for the "remaining / total" display. The win check counts
 			// tagged enemies in the scene.
@@ -99,81 +99,81 @@ public class GamePlaySnow : MonoBehaviour
 		}
 		if (LevelSelectionSnow.levelNo == 2) {
 			playerTag.transform.position = new Vector3 (76.31f, 30.87f, 198.01f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv2.SetActive (true);
 			totalenemy = 4;
 			timeLeft = 181;
 		} 
 		if (LevelSelectionSnow.levelNo == 3) {
 			playerTag.transform.position = new Vector3 (62.51f, 24.26f, 141.82f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv3.SetActive (true);
 			totalenemy = 6;
 			timeLeft = 241;
 		}
 		if (LevelSelectionSnow.levelNo == 4) {
 			playerTag.transform.position = new Vector3 (48.004f, 25.94f, 105.0766f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv4.SetActive (true);
 			totalenemy = 8;
 			timeLeft = 301;
 		}
 		if (LevelSelectionSnow.levelNo == 5) {
 			playerTag.transform.position = new Vector3 (-5.838863f, 17.8f, 53.81953f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv5.SetActive (true);
 			totalenemy = 9;
 			timeLeft = 361;
 		}
 		if (LevelSelectionSnow.levelNo == 6) {
 			playerTag.transform.position = new Vector3 (41.46f, 30.72f, 202.28f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 270;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 270;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv6.SetActive (true);
 			totalenemy = 10;
 			timeLeft = 421;
 		}
 		if (LevelSelectionSnow.levelNo == 7) {
 			playerTag.transform.position = new Vector3 (0, 24.269f, 133.6035f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv7.SetActive (true);
 			totalenemy = 10;
 			timeLeft = 481;
 		}
 		if (LevelSelectionSnow.levelNo == 8) {
 			playerTag.transform.position = new Vector3 (62.51f, 24.26f, 141.82f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 180;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 180;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv8.SetActive (true);
 			totalenemy = 10;
 			timeLeft = 541;
 		}
 		if (LevelSelectionSnow.levelNo == 9) {
 			playerTag.transform.position = new Vector3 (-36.318f, 24.28f, 198.122f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 90;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 90;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv9.SetActive (true);
 			totalenemy = 11;
 			timeLeft = 601;
 		}
 		if (LevelSelectionSnow.levelNo == 10) {
 			playerTag.transform.position = new Vector3 (33.09f, 1.97f, -61.69f);
-			Vector3 localRotation = transform.rotation.eulerAngles;
-			localRotation.y = 90;
-			playerTag.transform.rotation = Quaternion.Euler (localRotation);
+			Vector3 eulRot = transform.rotation.eulerAngles;
+			eulRot.y = 90;
+			playerTag.transform.rotation = Quaternion.Euler (eulRot);
 			lv10.SetActive (true);
 			totalenemy = 12;
 			timeLeft = 661;
