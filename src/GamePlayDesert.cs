@@ -435,7 +435,7 @@ public class GamePlayDesert : MonoBehaviour {
 					timer.text = minute.ToString("00") +":0"+(time - ((time / 60) * 60)).ToString();
 				}
 			} else {
-				if((time)>9){
+				if(time>9){
 					timer.text = minute.ToString("00") +":"+time.ToString();
 				}
 				else{

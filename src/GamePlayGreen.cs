@@ -312,7 +312,6 @@ public class GamePlayGreen : MonoBehaviour {
 
 		onebool = false;
 		mybool = false;
-		onebool = false;
 		checklvl = false;
 		lvlFailled = false;
 		ausioSource = GameObject.Find ("Click");
@@ -638,11 +637,11 @@ public class GamePlayGreen : MonoBehaviour {
 			else 
 			{
 				if (time > 9) {
-					timer.text = minute.ToString ("00") + ":" + (time).ToString ();
+					timer.text = minute.ToString ("00") + ":" + time.ToString ();
 				}
 				else
 				{
-					timer.text = minute.ToString ("00") + ":0" + (time).ToString ();
+					timer.text = minute.ToString ("00") + ":0" + time.ToString ();
 				}
 			}
 			yield return new WaitForSeconds (1f);

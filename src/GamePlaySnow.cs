@@ -204,7 +204,6 @@ public class GamePlaySnow : MonoBehaviour
         SaveCoins = PlayerPrefs.GetInt("TotalCoin");
         onebool = false;
         mybool = false;
-        onebool = false;
 		checklvl = false;
 		// lvlfailled is static, so it survives scene loads. It is reset here so a restart does not
 		// open straight on the fail screen.
